@@ -1,0 +1,31 @@
+using UnityEngine;
+
+public class Screen620 : MonoBehaviour
+{
+    public GameObject m_Image620aObj;
+
+    // Start is called before the first frame update
+    void Start()
+    {
+        if (ApplicationController.eventInfo[(int)Const.Event.SHIKAKE23] == (int)Const.EventInfo.OFF)
+        {
+            m_Image620aObj.SetActive(false);
+        }
+        else
+        {
+            m_Image620aObj.SetActive(true);
+        }
+    }
+
+    public void OnSetUSBButton()
+    {
+        if (ApplicationController.eventInfo[(int)Const.Event.SHIKAKE23] == (int)Const.EventInfo.ON) return;
+        if (ApplicationController.itemInfo[(int)Const.Item.USB] != (int)Const.ItemInfo.SELECT_ITEM) return;
+
+        GameObject.FindWithTag("AudioMixerController").SendMessage("PlayPCSound");
+        ApplicationController.eventInfo[(int)Const.Event.SHIKAKE23] = (int)Const.EventInfo.ON;
+        GameObject.FindWithTag("GameController").SendMessage("SaveEventInfo");
+        GameObject.FindWithTag("GameController").SendMessage("DeleteItem", (int)Const.Item.USB);
+        m_Image620aObj.SetActive(true);
+    }
+}

@@ -1,0 +1,13 @@
+using UnityEngine;
+using DG.Tweening;
+
+
+public class Screen810 : MonoBehaviour
+{
+    public void OnWatchButton()
+    {
+        if (ApplicationController.itemInfo[(int)Const.Item.MEMO] != (int)Const.ItemInfo.SELECT_ITEM) return;
+        GameObject.FindWithTag("PanelWall").SendMessage("OnScreenButton", 811);
+    }
+
+}

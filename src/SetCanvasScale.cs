@@ -1,0 +1,8 @@
+using UnityEngine;
+
+public class SetCanvasScale : MonoBehaviour {
+
+	void Start () {
+
+	}
+}

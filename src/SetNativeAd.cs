@@ -1,0 +1,20 @@
+using UnityEngine;
+
+public class SetNativeAd {
+
+	// NativeADを取得・表示 関係
+	public float m_PosX;
+	public float m_PosY;
+	public float m_Width;
+	public float m_Height;
+
+	public SetNativeAd ( float _x, float _y, float _width, float _height ){
+
+		//NativeADの表示場所と大きさ
+		m_PosX = _x;
+		m_PosY = _y;
+		m_Width = _width;
+		m_Height = _height;
+		
+	}
+}

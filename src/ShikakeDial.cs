@@ -1,0 +1,9 @@
+/*
+ * Declares an empty MonoBehaviour; attaching it adds no behaviour.
+ */
+using UnityEngine;
+
+public class ShikakeDial : MonoBehaviour
+{
+	
+}
