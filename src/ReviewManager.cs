@@ -19,5 +19,6 @@ public class ReviewManager : SingletonMonoBehaviour<ReviewManager> {
     }
 
     public void RequestReview () {
+        Application.OpenURL("https://play.google.com/store/apps/details?id=" + _androidID);
     }
 }
