@@ -181,6 +181,12 @@ namespace Example
 				sb.AppendLine("board: " + Path(board));
 			sb.AppendLine("events: " + string.Concat(ApplicationController.eventInfo));
 			sb.AppendLine("items: " + string.Concat(ApplicationController.itemInfo));
+			if (shown == "play")
+			{
+				var frame = ui.m_GameObj.GetComponentInChildren<ItemObj>();
+				sb.AppendLine("frame: " + string.Join(" ", Enumerable.Range(0, 6).Select(i =>
+					(frame.m_ItemImage[i].enabled && frame.m_ItemImage[i].sprite != null ? frame.m_ItemImage[i].sprite.name : "-") + (frame.m_SelectMarkObj[i].activeSelf ? "*" : ""))));
+			}
 			if (Engine.Sounds.Count > 0) sb.AppendLine("sounds: " + string.Join(", ", Engine.Sounds));
 			foreach (var l in Engine.Log) sb.AppendLine(l);
 			Engine.Sounds.Clear();
@@ -199,6 +205,9 @@ namespace Example
 			for (int i = 0; i < values.Length; i++) array.SetValue(values[i], i);
 			return array;
 		}
+
+		public static T GetComponentInChildren<T>(this GameObject go) =>
+			go.GetComponent<T>() ?? go.transform.Cast<Transform>().Select(t => t.gameObject.GetComponentInChildren<T>()).FirstOrDefault(c => c != null);
 
 		public static GameObject[] GetComponentsInChildren(this GameObject go) =>
 			go.transform.Cast<Transform>().Select(t => t.gameObject).ToArray();

@@ -42,6 +42,12 @@ namespace Example
 			["m_KusuriObjPrefab"] = "KusuriObj",
 		};
 
+		// Placeholder objects that carry a game component of their own.
+		static readonly Dictionary<string, Type> s_FieldComponents = new Dictionary<string, Type>
+		{
+			["m_LockImageObj"] = typeof(LockImageObj),
+		};
+
 		public const int HintCount = 34;
 		public const int AnswerCount = 11;
 
@@ -51,7 +57,10 @@ namespace Example
 			Root("ApplicationController", "ApplicationController").AddComponent<ApplicationController>().setVersionNo = 1;
 			var gameplay = Root("GameController", "GameController").AddComponent<GameplayController>();
 			Root("AudioMixerController", "AudioMixerController").AddComponent<AudioMixerController>();
-			Root("AdController", "AdController").AddComponent<MovieAdController>();
+			var ads = Root("AdController", "AdController");
+			ads.AddComponent<MovieAdController>();
+			ads.AddComponent<AdController>().m_AdmobBannerUnitId = "stand-in-banner-unit";
+			Root("AdfurikunBannerUtility").AddComponent<AdfurikunBannerUtility>();
 			Root("AdfurikunMovieRewardUtility").AddComponent<AdfurikunMovieRewardUtility>();
 			Root("AdfurikunMovieInterstitialUtility").AddComponent<AdfurikunMovieInterstitialUtility>();
 			Root("ReviewManager").AddComponent<ReviewManager>();
@@ -79,6 +88,7 @@ namespace Example
 			menu.m_MusicButtonObj = Child(menu.gameObject, "MusicButton", "MenuMusicButton"); menu.m_MusicButtonObj.AddComponent<MenuMusicButton>();
 			menu.m_HintButtonObj = Child(menu.gameObject, "HintButton"); menu.m_HintButtonObj.AddComponent<HintButton>();
 			gameplay.m_ItemObj = Child(game, "Item");
+			gameplay.m_ItemObj.AddComponent<ItemObj>();
 
 			var clear = Child(canvas, "Clear");
 			clear.AddComponent<ClearObj>();
@@ -99,6 +109,8 @@ namespace Example
 			templates.SetActive(false);
 			MakeTemplates(ui, templates);
 			MakeTemplates(panelWall, templates);
+			foreach (var button in new[] { typeof(MusicButton), typeof(DebugSaveButton), typeof(DebugLoadButton) })
+				Child(ui.m_MenuBoardPrefab, button.Name).AddComponent(button);
 
 			foreach (var go in Engine.All().ToList())
 				foreach (var c in go.GetComponents<Component>())
@@ -208,6 +220,8 @@ namespace Example
 				return asset;
 			}
 			var go = PlaceholderObject(owner, name);
+			if (s_FieldComponents.TryGetValue(name, out var own)) Fill(go.AddComponent(own));
+			if (go.GetComponent<LockImageObj>() is LockImageObj lockImage) lockImage.m_UnlockObj.SetActive(false);
 			if (type == typeof(GameObject)) return go;
 			if (typeof(Transform).IsAssignableFrom(type)) return go.transform;
 			var existing = go.GetComponent(type);
