@@ -23,6 +23,7 @@ namespace Example
 		public static Host Start(string prefsPath, int width = 1080, int height = 1920, bool debugBuild = false)
 		{
 			Engine.Reset(prefsPath);
+			ResetStatics();
 			Engine.DebugBuild = debugBuild;
 			Screen.width = width;
 			Screen.height = height;
@@ -31,6 +32,19 @@ namespace Example
 			Play(1f);
 			return new Host();
 		}
+
+		static System.Collections.Generic.List<(FieldInfo field, object value)> s_Statics;
+
+		/// <summary>The game's static fields as a new process has them (kept from the first start).</summary>
+		static void ResetStatics()
+		{
+			s_Statics ??= SceneBuilder.GameAssembly.GetTypes().Where(t => !t.ContainsGenericParameters)
+				.SelectMany(t => t.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic))
+				.Where(f => !f.IsInitOnly && !f.IsLiteral).Select(f => (f, Copy(f.GetValue(null)))).ToList();
+			foreach (var (field, value) in s_Statics) field.SetValue(null, Copy(value));
+		}
+
+		static object Copy(object value) => value is Array a ? a.Clone() : value;
 
 		static void Play(float seconds)
 		{
@@ -174,6 +188,8 @@ namespace Example
 			string shown = ui.m_TitleObj.activeSelf ? "title" : ui.m_GameObj.activeSelf ? "play" : ui.m_ClearObj.activeSelf ? "clear" : "none";
 			sb.Append("screen: ").Append(shown);
 			if (shown == "play") sb.Append(' ').Append(ApplicationController.nowScreenNo);
+			var wall = UnityEngine.Object.FindObjectOfType(typeof(PanelWall)) as PanelWall;
+			foreach (Transform screen in wall.m_PanelWallCanvasParent) sb.Append(" (").Append(Path(screen)).Append(')');
 			sb.AppendLine();
 			if (shown == "title")
 				sb.AppendLine("title buttons: " + string.Join(" ", ui.m_TitleButtonObj.GetComponentsInChildren().Where(o => o.activeSelf && o.name.EndsWith("Button")).Select(o => o.name)));

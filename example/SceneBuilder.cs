@@ -105,6 +105,9 @@ namespace Example
 			ui.m_TitleButtonObj = titleButtons.gameObject;
 			ui.canvasParent = Child(canvas, "Boards").transform;
 
+			// The title, play and clear objects wait for UIController to show them.
+			foreach (var shown in new[] { title, titleUI.gameObject, titleButtons.gameObject, game, clear }) shown.SetActive(false);
+
 			var templates = Root("Templates");
 			templates.SetActive(false);
 			MakeTemplates(ui, templates);
