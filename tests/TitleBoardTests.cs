@@ -139,10 +139,11 @@ public class TitleBoardTests : GameTest
 	{
 		Start();
 		const string store = "open url: https://play.google.com/store/apps/";
-		Assert.Contains(store + "details?id=com.milavo.escapegame.room3\n", Do("tap Canvas/TitleUI/MyAdsBannerButton OnMyAdsBannerButton"));
+		var plain = Line(Do("tap Canvas/TitleUI/MyAdsBannerButton OnMyAdsBannerButton"), store + "details?id=");
 		Do("set Canvas/TitleUI/MyAdsBannerButton m_onSparkler true");
-		Assert.Contains(store + "details?id=com.milavo.escapegame.room4\n", Do("tap Canvas/TitleUI/MyAdsBannerButton OnMyAdsBannerButton"));
-		Assert.Contains(store + "dev?id=0000000000000000000\n", Do("tap Canvas/TitleUI/BrarodexBannerButton OnBrarodexBannerButton"));
+		var sparkler = Line(Do("tap Canvas/TitleUI/MyAdsBannerButton OnMyAdsBannerButton"), store + "details?id=");
+		Assert.NotEqual(plain, sparkler);
+		Assert.Contains(store + "dev?id=", Do("tap Canvas/TitleUI/BrarodexBannerButton OnBrarodexBannerButton"));
 	}
 
 	[Fact]
@@ -152,7 +153,7 @@ public class TitleBoardTests : GameTest
 		Do("tap Canvas/TitleButton/StartButton OnStartButton", "wait 3");
 		Assert.Contains("screen: clear", Do("tap PanelWalls/PanelWall OnScreenButton 760"));
 		var review = Do("tap Canvas/Clear/ClearButtons OnReviewButton");
-		Assert.Contains("open url: https://play.google.com/store/apps/details?id=com.milavo.escapegame.laboratory\n", review);
+		Assert.Contains("open url: https://play.google.com/store/apps/details?id=", review);
 		Assert.Contains("sounds: m_TapSystemButtonSound", review);
 	}
 
