@@ -132,6 +132,7 @@ namespace Example
 			var go = Child(templates, name);
 			var type = GameAssembly.GetType(s_PrefabClasses.TryGetValue(fieldName, out var cls) ? cls : name);
 			if (type != null) go.AddComponent(type);
+			if (type == typeof(ZoomItemBoard)) go.tag = "ZoomItemBoard"; // UIController finds the open one by tag
 			if (type == typeof(HintBoard))
 			{
 				var board = go.GetComponent<HintBoard>();
