@@ -7,6 +7,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
+using AutoLocalization;
 using UnityEngine;
 using UnityEngine.Audio;
 using UnityEngine.UI;
@@ -46,6 +47,21 @@ namespace Example
 		static readonly Dictionary<string, Type> s_FieldComponents = new Dictionary<string, Type>
 		{
 			["m_LockImageObj"] = typeof(LockImageObj),
+		};
+
+		// Text placeholders that show a localized text: "Class.field" → its key.
+		static readonly Dictionary<string, LocalizedTextKey> s_TextKeys = new Dictionary<string, LocalizedTextKey>
+		{
+			["TitleUIObj.m_TitleText"] = LocalizedTextKey.Title, ["TitleUIObj.m_EscapeGameText"] = LocalizedTextKey.EscapeGame,
+			["TitleButtonObj.m_StartButtonTextObj"] = LocalizedTextKey.BtnPlayStart, ["TitleButtonObj.m_LoadButtonTextObj"] = LocalizedTextKey.BtnLoadGame,
+			["TitleButtonObj.m_HowToPlayButtonTextObj"] = LocalizedTextKey.BtnHowToPlay,
+			["SoundBoard.m_MusicTitleTextObj"] = LocalizedTextKey.Music, ["SoundBoard.m_SoundTitleTextObj"] = LocalizedTextKey.Sound,
+			["LanguageBoard.m_LanguageTitleTextObj"] = LocalizedTextKey.Language,
+			["NewGameKakuninBoard.m_Text1Obj"] = LocalizedTextKey.LostData, ["NewGameKakuninBoard.m_Text2Obj"] = LocalizedTextKey.WantToProceed,
+			["WatchAdsBoard.m_TextObj"] = LocalizedTextKey.WatchAds, ["WatchAdsBoard.m_NetTextObj"] = LocalizedTextKey.AdsInternet,
+			["WatchAdsAnswerBoard.m_TextObj"] = LocalizedTextKey.Answer, ["WatchAdsAnswerBoard.m_NetTextObj"] = LocalizedTextKey.AdsInternet,
+			["ErrorMovieAdBoard.m_Text1Obj"] = LocalizedTextKey.AdsError, ["ErrorMovieAdBoard.m_Text2Obj"] = LocalizedTextKey.TryAgain,
+			["ClearObj.m_TextObj"] = LocalizedTextKey.EscapeSuccess,
 		};
 
 		public const int HintCount = 34;
@@ -129,7 +145,7 @@ namespace Example
 		static GameObject Template(GameObject templates, string fieldName)
 		{
 			string name = fieldName.Substring(2, fieldName.Length - 2 - "Prefab".Length);
-			var go = Child(templates, name);
+			var go = Child(templates, name, name == "Screen750" ? name : null); // the robot boards find it by tag
 			var type = GameAssembly.GetType(s_PrefabClasses.TryGetValue(fieldName, out var cls) ? cls : name);
 			if (type != null) go.AddComponent(type);
 			if (type == typeof(HintBoard))
@@ -192,7 +208,11 @@ namespace Example
 							array.SetValue(Placeholder(owner, f.Name + i, f.FieldType.GetElementType()), i);
 				}
 				else if (IsReference(f.FieldType) && f.GetValue(c) is null)
+				{
 					f.SetValue(c, Placeholder(owner, f.Name, f.FieldType));
+					if (s_TextKeys.TryGetValue(c.GetType().Name + "." + f.Name, out var key))
+						owner.transform.Find(f.Name).gameObject.AddComponent<LocalizedText>().m_Key = key;
+				}
 			}
 			if (s_FindPaths.TryGetValue(c.GetType().Name, out var paths))
 				foreach (var path in paths)
