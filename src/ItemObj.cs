@@ -34,13 +34,7 @@ public class ItemObj : MonoBehaviour
         }
 
         //　アイテム格納データテーブルを保存する
-        PlayerPrefs.SetInt(Const.PlayerPrefsKey.Item1, ApplicationController.itemTBL[0]);
-        PlayerPrefs.SetInt(Const.PlayerPrefsKey.Item2, ApplicationController.itemTBL[1]);
-        PlayerPrefs.SetInt(Const.PlayerPrefsKey.Item3, ApplicationController.itemTBL[2]);
-        PlayerPrefs.SetInt(Const.PlayerPrefsKey.Item4, ApplicationController.itemTBL[3]);
-        PlayerPrefs.SetInt(Const.PlayerPrefsKey.Item5, ApplicationController.itemTBL[4]);
-        PlayerPrefs.SetInt(Const.PlayerPrefsKey.Item6, ApplicationController.itemTBL[5]);
-        PlayerPrefs.Save();
+        SaveItemTBL();
     }
 
     /// <summary> GetAgainItem:
@@ -128,13 +122,7 @@ public class ItemObj : MonoBehaviour
         }
 
         //　アイテム格納データテーブルを保存する
-        PlayerPrefs.SetInt(Const.PlayerPrefsKey.Item1, ApplicationController.itemTBL[0]);
-        PlayerPrefs.SetInt(Const.PlayerPrefsKey.Item2, ApplicationController.itemTBL[1]);
-        PlayerPrefs.SetInt(Const.PlayerPrefsKey.Item3, ApplicationController.itemTBL[2]);
-        PlayerPrefs.SetInt(Const.PlayerPrefsKey.Item4, ApplicationController.itemTBL[3]);
-        PlayerPrefs.SetInt(Const.PlayerPrefsKey.Item5, ApplicationController.itemTBL[4]);
-        PlayerPrefs.SetInt(Const.PlayerPrefsKey.Item6, ApplicationController.itemTBL[5]);
-        PlayerPrefs.Save();
+        SaveItemTBL();
     }
 
     /// <summary> OnItemButton:
@@ -177,5 +165,19 @@ public class ItemObj : MonoBehaviour
         {
             SetItemField(i);
         }
+    }
+
+    /// <summary> SaveItemTBL:
+    /// アイテム格納データテーブルをPlayerPrefsにセーブする関数
+    /// </summary>
+    void SaveItemTBL()
+    {
+        PlayerPrefs.SetInt(Const.PlayerPrefsKey.Item1, ApplicationController.itemTBL[0]);
+        PlayerPrefs.SetInt(Const.PlayerPrefsKey.Item2, ApplicationController.itemTBL[1]);
+        PlayerPrefs.SetInt(Const.PlayerPrefsKey.Item3, ApplicationController.itemTBL[2]);
+        PlayerPrefs.SetInt(Const.PlayerPrefsKey.Item4, ApplicationController.itemTBL[3]);
+        PlayerPrefs.SetInt(Const.PlayerPrefsKey.Item5, ApplicationController.itemTBL[4]);
+        PlayerPrefs.SetInt(Const.PlayerPrefsKey.Item6, ApplicationController.itemTBL[5]);
+        PlayerPrefs.Save();
     }
 }

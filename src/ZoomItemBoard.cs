@@ -65,7 +65,10 @@ public class ZoomItemBoard : MonoBehaviour
         GameObject.FindWithTag("GameController").SendMessage("DeleteItem", Const.Item.BLOCK_LASTKEY);
         GameObject.FindWithTag("GameController").SendMessage("DeleteItem", Const.Item.AYASHI_KUSURI);
         GameObject.FindWithTag("GameController").SendMessage("GetItem", Const.Item.LAST_KEY);
-        
+
+        // メニューボタンを表示
+        GameObject.FindWithTag("UIController").SendMessage("DispMenuButton");
+
         Destroy(this.gameObject);
     }
 

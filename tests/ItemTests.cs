@@ -187,6 +187,7 @@ public class ItemTests : GameTest
 		Assert.Contains("items: 10000000099000000000", combined);
 		Assert.Contains("frame: m_ItemSprite0 - - - - -", combined);
 		Assert.Contains("m_GetItemSound", combined);
+		Assert.True(Host.FindAny("Canvas/Game/Menu/MenuButton").activeSelf);
 	}
 
 	[Fact]
