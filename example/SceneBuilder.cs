@@ -135,6 +135,7 @@ namespace Example
 			if (type == typeof(HintBoard))
 			{
 				var board = go.GetComponent<HintBoard>();
+				go.tag = "HintBoard";
 				board.m_HintPrefab = Enumerable.Range(0, HintCount).Select(i => Numbered(templates, "Hint", i, typeof(HintBase))).ToArray();
 				for (int i = 0; i < HintCount; i++) board.m_HintPrefab[i].GetComponent<HintBase>().m_OnAnswer = i >= 1 && i <= AnswerCount;
 			}
