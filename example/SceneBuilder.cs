@@ -64,6 +64,9 @@ namespace Example
 			["ClearObj.m_TextObj"] = LocalizedTextKey.EscapeSuccess,
 		};
 
+		// Templates that the scripts find by a tag of their own name.
+		static readonly HashSet<string> s_TaggedTemplates = new HashSet<string> { "ZoomItemBoard", "HintBoard", "Screen750" };
+
 		public const int HintCount = 34;
 		public const int AnswerCount = 11;
 
@@ -145,14 +148,12 @@ namespace Example
 		static GameObject Template(GameObject templates, string fieldName)
 		{
 			string name = fieldName.Substring(2, fieldName.Length - 2 - "Prefab".Length);
-			var go = Child(templates, name, name == "Screen750" ? name : null); // the robot boards find it by tag
+			var go = Child(templates, name, s_TaggedTemplates.Contains(name) ? name : null);
 			var type = GameAssembly.GetType(s_PrefabClasses.TryGetValue(fieldName, out var cls) ? cls : name);
 			if (type != null) go.AddComponent(type);
-			if (type == typeof(ZoomItemBoard)) go.tag = "ZoomItemBoard"; // UIController finds the open one by tag
 			if (type == typeof(HintBoard))
 			{
 				var board = go.GetComponent<HintBoard>();
-				go.tag = "HintBoard";
 				board.m_HintPrefab = Enumerable.Range(0, HintCount).Select(i => Numbered(templates, "Hint", i, typeof(HintBase))).ToArray();
 				for (int i = 0; i < HintCount; i++) board.m_HintPrefab[i].GetComponent<HintBase>().m_OnAnswer = i >= 1 && i <= AnswerCount;
 			}

@@ -9,11 +9,11 @@ public class RoboTests : GameTest
 	const string BoardA = "Canvas/Boards/ShikakeRoboABoard(Clone)";
 	const string BoardB = "Canvas/Boards/ShikakeRoboBBoard(Clone)";
 
-	/// <summary>A new game with the events given on, the screen tagged as the editor tags it, on screen 750.</summary>
+	/// <summary>A new game with the events given on, on screen 750.</summary>
 	string StartOn750(params int[] events)
 	{
 		Start();
-		Do("tap Canvas/TitleButton/StartButton OnStartButton", "wait 3", "set Templates/Screen750 tag Screen750");
+		Do("tap Canvas/TitleButton/StartButton OnStartButton", "wait 3");
 		foreach (var e in events) ApplicationController.eventInfo[e] = Const.EventInfo.ON;
 		return Do("tap PanelWalls/PanelWall OnScreenButton 750");
 	}
