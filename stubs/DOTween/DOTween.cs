@@ -54,11 +54,7 @@ namespace DG.Tweening
 			catch (Exception e) { Engine.Log.Add("exception: " + e.GetType().Name + ": " + e.Message); }
 		}
 
-		public void Kill(bool complete = false)
-		{
-			DOTween.s_Running.Remove(this);
-			if (complete && !m_Completed) Complete();
-		}
+		public void Kill() => DOTween.s_Running.Remove(this);
 	}
 
 	public abstract class Tweener : Tween { }

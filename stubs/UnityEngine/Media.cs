@@ -49,7 +49,6 @@ namespace UnityEngine
 		}
 
 		public bool IsPlaying(string name) => m_Plays.Any(p => p.clip == name && p.start <= Time.time + 1e-4f && Time.time < p.start + ClipLength - 1e-4f);
-		public string playing => m_Plays.Where(p => p.start <= Time.time && Time.time < p.start + ClipLength).Select(p => p.clip).FirstOrDefault();
 	}
 
 	public class Renderer : Component

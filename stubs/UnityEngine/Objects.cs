@@ -206,8 +206,6 @@ namespace UnityEngine
 		public Vector3 localScale = Vector3.one;
 
 		public Transform parent { get => m_Parent; set => SetParent(value, true); }
-		public int childCount => m_Children.Count;
-		public Transform GetChild(int index) => m_Children[index];
 		public IEnumerator GetEnumerator() => m_Children.ToList().GetEnumerator();
 
 		public void SetParent(Transform p, bool worldPositionStays)

@@ -91,7 +91,6 @@ namespace UnityEngine
 		static System.Random s_Random = new System.Random();
 		/// <summary>An int from min up to max, max excluded.</summary>
 		public static int Range(int min, int max) => max <= min ? min : s_Random.Next(min, max);
-		public static float Range(float min, float max) => min + (float)s_Random.NextDouble() * (max - min);
 	}
 
 	public static class Time
