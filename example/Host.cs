@@ -157,14 +157,7 @@ namespace Example
 				?? throw new ArgumentException("no class " + className);
 			var go = FindAny(path);
 			bool wasActive = go == null || go.activeSelf;
-			if (go == null)
-			{
-				var slash = path.LastIndexOf('/');
-				var parent = slash < 0 ? null : FindAny(path.Substring(0, slash)) ?? MakePath(path.Substring(0, slash));
-				go = new GameObject(path.Substring(slash + 1));
-				go.SetActive(false);
-				if (parent != null) go.transform.SetParent(parent.transform, false);
-			}
+			go ??= MakePath(path);
 			go.SetActive(false);
 			SceneBuilder.Fill(go.AddComponent(type));
 			go.SetActive(wasActive);
