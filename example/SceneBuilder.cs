@@ -47,6 +47,15 @@ namespace Example
 		static readonly Dictionary<string, Type> s_FieldComponents = new Dictionary<string, Type>
 		{
 			["m_LockImageObj"] = typeof(LockImageObj),
+			["m_Page1Obj"] = typeof(HowToPlayPage1), ["m_Page2Obj"] = typeof(HowToPlayPage), ["m_Page3Obj"] = typeof(HowToPlayPage),
+			["m_Page4Obj"] = typeof(HowToPlayPage), ["m_Page5Obj"] = typeof(HowToPlayPage),
+		};
+
+		// Placeholders that stand inside another field's placeholder: field → that field.
+		static readonly Dictionary<string, string> s_Containers = new Dictionary<string, string>
+		{
+			["m_TitleText"] = "m_TitleTextObj", ["m_EscapeGameText"] = "m_TitleTextObj",
+			["m_ARTitleText"] = "m_ARTitleTextObj", ["m_AREscapeGameText"] = "m_ARTitleTextObj",
 		};
 
 		// Text placeholders that show a localized text: "Class.field" → its key.
@@ -212,9 +221,10 @@ namespace Example
 				}
 				else if (IsReference(f.FieldType) && f.GetValue(c) is null)
 				{
-					f.SetValue(c, Placeholder(owner, f.Name, f.FieldType));
+					var parent = s_Containers.TryGetValue(f.Name, out var box) ? (GameObject)c.GetType().GetField(box).GetValue(c) : owner;
+					f.SetValue(c, Placeholder(parent, f.Name, f.FieldType));
 					if (s_TextKeys.TryGetValue(c.GetType().Name + "." + f.Name, out var key))
-						owner.transform.Find(f.Name).gameObject.AddComponent<LocalizedText>().m_Key = key;
+						parent.transform.Find(f.Name).gameObject.AddComponent<LocalizedText>().m_Key = key;
 				}
 			}
 			if (s_FindPaths.TryGetValue(c.GetType().Name, out var paths))
@@ -248,6 +258,7 @@ namespace Example
 			var go = PlaceholderObject(owner, name);
 			if (s_FieldComponents.TryGetValue(name, out var own)) Fill(go.AddComponent(own));
 			if (go.GetComponent<LockImageObj>() is LockImageObj lockImage) lockImage.m_UnlockObj.SetActive(false);
+			if (own == typeof(HowToPlayPage)) go.SetActive(false);
 			if (type == typeof(GameObject)) return go;
 			if (typeof(Transform).IsAssignableFrom(type)) return go.transform;
 			var existing = go.GetComponent(type);

@@ -72,12 +72,16 @@ public class ItemObj : MonoBehaviour
     }
 
     /// <summary> ClearFrameImage:
-    /// 全ての枠を再表示し、選択マークを消す関数
+    /// 「選択中」のアイテムを「ゲット」に戻し、全ての枠を再表示して選択マークを消す関数
     /// </summary>
     void ClearFrameImage()
     {
         for (int i = 0; i < ApplicationController.itemTBL.Length; i++)
         {
+            if (ApplicationController.itemTBL[i] != 99 && ApplicationController.itemInfo[ApplicationController.itemTBL[i]] == Const.ItemInfo.SELECT_ITEM)
+            {
+                ApplicationController.itemInfo[ApplicationController.itemTBL[i]] = Const.ItemInfo.GET_ITEM;
+            }
             SetItemField(i);
             m_SelectMarkObj[i].SetActive(false);
         }

@@ -93,25 +93,31 @@ public class ItemTests : GameTest
 	// ---- Job 11: using items ----
 
 	[Fact]
-	public void TappingSlot1SelectsTheKeyAgainZoomsItAndClosingGivesItBack()
+	public void TappingSlot1SelectsTheKeyAgainZoomsItAndClosingGivesItBackWithNothingSelected()
 	{
 		NewGame();
 		Do(Go(115), TakeKey);
+		Take(120, Const.Item.FUSE);
 		var selected = Do(Slot(1));
-		Assert.Contains("items: 00020000000000000000", selected);
-		Assert.Contains("frame: m_ItemSprite3* - - - - -", selected);
+		Assert.Contains("items: 00020100000000000000", selected);
+		Assert.Contains("frame: m_ItemSprite3* m_ItemSprite5 - - - -", selected);
 
 		var zoomed = Do(Slot(1));
 		Assert.Contains("board: " + Zoom, zoomed);
-		Assert.Contains("items: 00040000000000000000", zoomed);
+		Assert.Contains("items: 00040100000000000000", zoomed);
 		Assert.Equal("m_ItemSprite3", Host.FindAny(Zoom).GetComponent<ZoomItemBoard>().m_ItemImage.sprite.name);
 		Assert.False(Host.FindAny("Canvas/Game/Menu/MenuButton").activeSelf);
+		Assert.Contains("items: 00040200000000000000", Do(Slot(2)));
 
 		var closed = Do("tap " + Zoom + " OnCloseButton");
 		Assert.DoesNotContain("board:", closed);
-		Assert.Contains("items: 00010000000000000000", closed);
-		Assert.Contains("frame: m_ItemSprite3 - - - - -", closed);
+		Assert.Contains("items: 00010100000000000000", closed);
+		Assert.Contains("frame: m_ItemSprite3 m_ItemSprite5 - - - -", closed);
 		Assert.True(Host.FindAny("Canvas/Game/Menu/MenuButton").activeSelf);
+
+		var again = Do(Slot(2));
+		Assert.DoesNotContain("board:", again);
+		Assert.Contains("frame: m_ItemSprite3 m_ItemSprite5* - - - -", again);
 	}
 
 	[Fact]

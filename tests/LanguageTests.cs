@@ -28,7 +28,7 @@ public class LanguageTests : GameTest
 		Restart();
 		Assert.Equal(Const.Language.FRENCH, ApplicationController.language);
 		Assert.Equal("Jouer", Text("Canvas/TitleButton/m_StartButtonTextObj"));
-		Assert.Equal(Text("Canvas/TitleUI/m_TitleText"), AutoLocalization.LocalizedTexts.Get(AutoLocalization.LocalizedTextKey.Title, AutoLocalization.AvailableLanguage.French));
+		Assert.Equal(Text("Canvas/TitleUI/m_TitleTextObj/m_TitleText"), AutoLocalization.LocalizedTexts.Get(AutoLocalization.LocalizedTextKey.Title, AutoLocalization.AvailableLanguage.French));
 	}
 
 	[Fact]
@@ -38,6 +38,8 @@ public class LanguageTests : GameTest
 		Do("tap Canvas/TitleUI/LanguageButton OnLanguageButton", "tap " + Board + " OnLanguageButton 11");
 		Assert.True(Host.FindAny("Canvas/TitleUI/m_ARTitleTextObj").activeSelf);
 		Assert.False(Host.FindAny("Canvas/TitleUI/m_TitleTextObj").activeSelf);
+		Assert.False(Host.FindAny("Canvas/TitleUI/m_TitleTextObj/m_TitleText").activeInHierarchy);
+		Assert.True(Host.FindAny("Canvas/TitleUI/m_ARTitleTextObj/m_ARTitleText").activeInHierarchy);
 		Assert.True(Host.FindAny("Canvas/TitleButton/m_StartButtonARTextImageObj").activeSelf);
 		Assert.False(Host.FindAny("Canvas/TitleButton/m_StartButtonTextObj").activeSelf);
 		Assert.True(Host.FindAny(Board + "/m_ARLanguageTitleImageObj").activeSelf);
@@ -45,7 +47,8 @@ public class LanguageTests : GameTest
 		Assert.Equal("Start", Text("Canvas/TitleButton/m_StartButtonTextObj"));
 
 		Do("tap " + Board + " OnLanguageButton 1");
-		Assert.False(Host.FindAny("Canvas/TitleUI/m_ARTitleTextObj").activeSelf);
+		Assert.False(Host.FindAny("Canvas/TitleUI/m_ARTitleTextObj/m_ARTitleText").activeInHierarchy);
+		Assert.True(Host.FindAny("Canvas/TitleUI/m_TitleTextObj/m_TitleText").activeInHierarchy);
 		Assert.True(Host.FindAny("Canvas/TitleButton/m_StartButtonTextObj").activeSelf);
 		Assert.Equal("スタート", Text("Canvas/TitleButton/m_StartButtonTextObj"));
 	}
@@ -57,7 +60,7 @@ public class LanguageTests : GameTest
 		Start();
 		Assert.Equal(Const.Language.JAPANESE, ApplicationController.language);
 		Assert.Equal("スタート", Text("Canvas/TitleButton/m_StartButtonTextObj"));
-		Assert.Equal("脱出ゲーム", Text("Canvas/TitleUI/m_EscapeGameText"));
+		Assert.Equal("脱出ゲーム", Text("Canvas/TitleUI/m_TitleTextObj/m_EscapeGameText"));
 		Assert.False(UnityEngine.PlayerPrefs.HasKey("Language"));
 	}
 

@@ -12,17 +12,6 @@ public class TitleBoardTests : GameTest
 	const string SoundBoard = "Canvas/Boards/SoundBoard(Clone)";
 	const string MenuBoard = "Canvas/Boards/MenuBoard(Clone)";
 
-	/// <summary>The board's pages as the prefab has them: page 1 shown with its tap hand, pages 2 to 5 hidden.</summary>
-	void PlaceHowToPlayPages()
-	{
-		Do("add Templates/HowToPlayBoard/m_Page1Obj HowToPlayPage1");
-		for (int i = 2; i <= 5; i++)
-		{
-			Do($"add Templates/HowToPlayBoard/m_Page{i}Obj HowToPlayPage");
-			Host.FindAny($"Templates/HowToPlayBoard/m_Page{i}Obj").SetActive(false);
-		}
-	}
-
 	static string ShownPages() =>
 		string.Concat(Enumerable.Range(1, 5).Select(i => Host.FindAny($"{HowToPlay}/m_Page{i}Obj").activeSelf ? i.ToString() : "-"));
 
@@ -30,7 +19,6 @@ public class TitleBoardTests : GameTest
 	public void HowToPlayStepsThroughFivePagesBothWaysWrapsAndCloses()
 	{
 		Start();
-		PlaceHowToPlayPages();
 		var opened = Do("tap Canvas/TitleButton/HowToPlayButton OnHowToPlayButton");
 		Assert.Contains("board: " + HowToPlay, opened);
 		Assert.Equal("1----", ShownPages());
@@ -55,7 +43,6 @@ public class TitleBoardTests : GameTest
 	public void HowToPlayPagesShowTheArabicImagesInArabic()
 	{
 		Start();
-		PlaceHowToPlayPages();
 		ApplicationController.language = Const.Language.ARABIC;
 		Do("tap Canvas/TitleButton/HowToPlayButton OnHowToPlayButton");
 		Assert.False(Host.FindAny(HowToPlay + "/m_Page1Obj/m_LocalizeObj").activeSelf);
@@ -68,7 +55,6 @@ public class TitleBoardTests : GameTest
 	public void PageOnesTapHandBlinksEvery07Seconds()
 	{
 		Start();
-		PlaceHowToPlayPages();
 		Do("tap Canvas/TitleButton/HowToPlayButton OnHowToPlayButton");
 		var hand = Host.FindAny(HowToPlay + "/m_Page1Obj/m_TapImage").GetComponent<Image>();
 		var flips = new List<(int frame, string sprite)>();
