@@ -83,7 +83,6 @@ public class ItemObj : MonoBehaviour
                 ApplicationController.itemInfo[ApplicationController.itemTBL[i]] = Const.ItemInfo.GET_ITEM;
             }
             SetItemField(i);
-            m_SelectMarkObj[i].SetActive(false);
         }
     }
 
