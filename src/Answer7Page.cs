@@ -10,13 +10,19 @@ public class Answer7Page : MonoBehaviour
 	public GameObject ImageLeftObj;
 	public GameObject ImageRightObj;
 
+	Sequence mySequence;
 	void OnEnable ()
 	{
 		ImageLeftObj.transform.localPosition = new Vector3 (-100f, 0, 0);
 		ImageRightObj.transform.localPosition = new Vector3 (100f, 0, 0);
-		Sequence mySequence = DOTween.Sequence ();
+		mySequence = DOTween.Sequence ();
 		mySequence.Append (ImageLeftObj.transform.DOLocalMoveX (0f, 2f));
 		mySequence.Join (ImageRightObj.transform.DOLocalMoveX (0f, 2f));
 		mySequence.AppendInterval (2f).SetLoops (3);
+	}
+
+	void OnDisable ()
+	{
+		mySequence.Kill ();
 	}
 }

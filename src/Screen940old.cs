@@ -186,6 +186,9 @@ public class Screen940old : MonoBehaviour {
 		//Circleをオンにする
 		m_OnCircleObj[_buttonNo].SetActive(true);
 		
+		//最初のボタンにはLineを引かない
+		m_OnLine[_buttonNo] = true;
+		
 		//配列の最初に押したボタンをセットする
 		m_OshitaJunban[m_JunbanIdx] = _buttonNo + 1;
 		

@@ -32,7 +32,7 @@ public class ShikakeSuji4Board : MonoBehaviour {
 			m_ButtonNo[ i ] = ApplicationController.shikakeSuji4Pass[ i ];
 			m_ButtonText[i].text = m_ButtonNo[ i ].ToString();
 		} 
-		string tempNo = m_SeikaiAngo.ToString();
+		string tempNo = m_SeikaiAngo.ToString( "D4" );
 		for( int i = 0; i < m_SeikaiAngoNo.Length; i++ ) {
 			m_SeikaiAngoNo[ i ] = int.Parse( tempNo.Substring( i, 1 ) );
 		}

@@ -95,6 +95,23 @@ public class UnopenedPartsTests : GameTest
 	}
 
 	[Fact]
+	public void Suji3AndSuji4CodesMayStartWithZero()
+	{
+		NewGame();
+		ApplicationController.shikakeSuji3Pass = new[] { 0, 1, 1 };
+		AddBoard(Suji3, "ShikakeSuji3Board", "12", 6);
+		Do("tap " + Suji3 + " OnButton3");
+		Assert.Contains("events: 0000001000", Do("tap " + Suji3 + " OnOKButton"));
+
+		ApplicationController.shikakeSuji4Pass = new[] { 0, 5, 0, 5 };
+		AddBoard(Suji4, "ShikakeSuji4Board", "506", 15);
+		Do("tap " + Suji4 + " OnButton4");
+		var output = Do("tap " + Suji4 + " OnOKButton");
+		Assert.Contains("events: 0000001000000001000", output);
+		Assert.DoesNotContain("board:", output);
+	}
+
+	[Fact]
 	public void Moji4BoardCommitsALetterOnReleaseAndOpensWithTheRightWord()
 	{
 		NewGame();
