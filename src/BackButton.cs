@@ -43,7 +43,7 @@ public class BackButton : MonoBehaviour
 	{
 		// Only the images are disabled; the object itself stays active.
 		Image PanelImage = gameObject.GetComponent<Image> ();
-		Image imageGrayJPN = (Image)gameObject.transform.Find ("Image").GetComponent<Image> ();
+		Image imageGrayJPN = gameObject.transform.Find ("Image").GetComponent<Image> ();
 		PanelImage.enabled = false;
 		imageGrayJPN.enabled = false;
 	}
@@ -51,7 +51,7 @@ public class BackButton : MonoBehaviour
 	void UnHideButton ()
 	{
 		Image PanelImage = gameObject.GetComponent<Image> ();
-		Image imageGrayJPN = (Image)gameObject.transform.Find ("Image").GetComponent<Image> ();
+		Image imageGrayJPN = gameObject.transform.Find ("Image").GetComponent<Image> ();
 		PanelImage.enabled = true;
 		imageGrayJPN.enabled = true;
 	}

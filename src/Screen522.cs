@@ -26,7 +26,7 @@ public class Screen522 : MonoBehaviour
     {
         m_Image522a = m_Image522aObj.GetComponent<Image>();
 
-        if (ApplicationController.eventInfo[(int)Const.Event.SHIKAKE11] == (int)Const.EventInfo.OFF)
+        if (ApplicationController.eventInfo[Const.Event.SHIKAKE11] == Const.EventInfo.OFF)
         {
             m_EFFGasObj.SetActive(true);
         }
@@ -38,8 +38,8 @@ public class Screen522 : MonoBehaviour
 
     public void OnBarubuButton()
     {
-        if (ApplicationController.eventInfo[(int)Const.Event.SHIKAKE11] == (int)Const.EventInfo.ON) return;
-        ApplicationController.eventInfo[(int)Const.Event.SHIKAKE11] = (int)Const.EventInfo.ON;
+        if (ApplicationController.eventInfo[Const.Event.SHIKAKE11] == Const.EventInfo.ON) return;
+        ApplicationController.eventInfo[Const.Event.SHIKAKE11] = Const.EventInfo.ON;
         GameObject.FindWithTag("GameController").SendMessage("SaveEventInfo");
 
         TurnBarubuProc();

@@ -7,14 +7,14 @@ public class Screen600 : MonoBehaviour
     // Start is called before the first frame update
     void Start()
     {
-        if (ApplicationController.eventInfo[(int)Const.Event.SHIKAKE23] == (int)Const.EventInfo.OFF)
+        if (ApplicationController.eventInfo[Const.Event.SHIKAKE23] == Const.EventInfo.OFF)
         {
             m_Image600aObj.SetActive(false);
             m_Image600bObj.SetActive(false);
         }
         else
         {
-            if (ApplicationController.eventInfo[(int)Const.Event.SHIKAKE24] == (int)Const.EventInfo.OFF)
+            if (ApplicationController.eventInfo[Const.Event.SHIKAKE24] == Const.EventInfo.OFF)
             {
                 m_Image600aObj.SetActive(true);
                 m_Image600bObj.SetActive(false);

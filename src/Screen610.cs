@@ -10,7 +10,7 @@ public class Screen610 : MonoBehaviour
     // Start is called before the first frame update
     void Start()
     {
-        if (ApplicationController.eventInfo[(int)Const.Event.SHIKAKE23] == (int)Const.EventInfo.OFF)
+        if (ApplicationController.eventInfo[Const.Event.SHIKAKE23] == Const.EventInfo.OFF)
         {
             m_DengenOffObj.SetActive(true);
             m_DengenOnObj.SetActive(false);
@@ -18,7 +18,7 @@ public class Screen610 : MonoBehaviour
         }
         else
         {
-            if (ApplicationController.eventInfo[(int)Const.Event.SHIKAKE24] == (int)Const.EventInfo.OFF)
+            if (ApplicationController.eventInfo[Const.Event.SHIKAKE24] == Const.EventInfo.OFF)
             {
                 m_DengenOffObj.SetActive(false);
                 m_DengenOnObj.SetActive(true);

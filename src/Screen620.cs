@@ -7,7 +7,7 @@ public class Screen620 : MonoBehaviour
     // Start is called before the first frame update
     void Start()
     {
-        if (ApplicationController.eventInfo[(int)Const.Event.SHIKAKE23] == (int)Const.EventInfo.OFF)
+        if (ApplicationController.eventInfo[Const.Event.SHIKAKE23] == Const.EventInfo.OFF)
         {
             m_Image620aObj.SetActive(false);
         }
@@ -19,13 +19,13 @@ public class Screen620 : MonoBehaviour
 
     public void OnSetUSBButton()
     {
-        if (ApplicationController.eventInfo[(int)Const.Event.SHIKAKE23] == (int)Const.EventInfo.ON) return;
-        if (ApplicationController.itemInfo[(int)Const.Item.USB] != (int)Const.ItemInfo.SELECT_ITEM) return;
+        if (ApplicationController.eventInfo[Const.Event.SHIKAKE23] == Const.EventInfo.ON) return;
+        if (ApplicationController.itemInfo[Const.Item.USB] != Const.ItemInfo.SELECT_ITEM) return;
 
         GameObject.FindWithTag("AudioMixerController").SendMessage("PlayPCSound");
-        ApplicationController.eventInfo[(int)Const.Event.SHIKAKE23] = (int)Const.EventInfo.ON;
+        ApplicationController.eventInfo[Const.Event.SHIKAKE23] = Const.EventInfo.ON;
         GameObject.FindWithTag("GameController").SendMessage("SaveEventInfo");
-        GameObject.FindWithTag("GameController").SendMessage("DeleteItem", (int)Const.Item.USB);
+        GameObject.FindWithTag("GameController").SendMessage("DeleteItem", Const.Item.USB);
         m_Image620aObj.SetActive(true);
     }
 }

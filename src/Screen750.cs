@@ -40,7 +40,7 @@ public class Screen750 : MonoBehaviour
         m_RoboBButtonObj.SetActive(false);
         m_Button751Obj.SetActive(false);
 
-        if (ApplicationController.eventInfo[(int)Const.Event.SHIKAKE31] == (int)Const.EventInfo.OFF)
+        if (ApplicationController.eventInfo[Const.Event.SHIKAKE31] == Const.EventInfo.OFF)
         {
             m_OnRoboALive = true;
             m_OnRoboBLive = true;
@@ -49,7 +49,7 @@ public class Screen750 : MonoBehaviour
         else
         {
             m_OnRoboALive = false;
-            if (ApplicationController.eventInfo[(int)Const.Event.SHIKAKE32] == (int)Const.EventInfo.OFF)
+            if (ApplicationController.eventInfo[Const.Event.SHIKAKE32] == Const.EventInfo.OFF)
             {
                 m_OnRoboBLive = true;
                 m_RoboBButtonObj.SetActive(true);
@@ -218,13 +218,13 @@ public class Screen750 : MonoBehaviour
 
     public void OnRoboAButton()
     {
-        if (ApplicationController.eventInfo[(int)Const.Event.SHIKAKE31] == (int)Const.EventInfo.ON) return;
+        if (ApplicationController.eventInfo[Const.Event.SHIKAKE31] == Const.EventInfo.ON) return;
         GameObject.FindWithTag("UIController").SendMessage("DispShikakeRoboABoard");
     }
 
     public void OnRoboBButton()
     {
-        if (ApplicationController.eventInfo[(int)Const.Event.SHIKAKE32] == (int)Const.EventInfo.ON) return;
+        if (ApplicationController.eventInfo[Const.Event.SHIKAKE32] == Const.EventInfo.ON) return;
         GameObject.FindWithTag("UIController").SendMessage("DispShikakeRoboBBoard");
     }
 }

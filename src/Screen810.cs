@@ -6,7 +6,7 @@ public class Screen810 : MonoBehaviour
 {
     public void OnWatchButton()
     {
-        if (ApplicationController.itemInfo[(int)Const.Item.MEMO] != (int)Const.ItemInfo.SELECT_ITEM) return;
+        if (ApplicationController.itemInfo[Const.Item.MEMO] != Const.ItemInfo.SELECT_ITEM) return;
         GameObject.FindWithTag("PanelWall").SendMessage("OnScreenButton", 811);
     }
 

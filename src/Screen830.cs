@@ -15,7 +15,7 @@ public class Screen830 : MonoBehaviour
     // Start is called before the first frame update
     void Start()
     {
-        if (ApplicationController.eventInfo[(int)Const.Event.SHIKAKE26] == (int)Const.EventInfo.OFF)
+        if (ApplicationController.eventInfo[Const.Event.SHIKAKE26] == Const.EventInfo.OFF)
         {
             m_LockImageObj.SetActive(true);
             m_Image830aObj.SetActive(true);
@@ -55,7 +55,7 @@ public class Screen830 : MonoBehaviour
 
     private void KusuriButtonProc(int _buttonNo)
     {
-        if (ApplicationController.eventInfo[(int)Const.Event.SHIKAKE26] == (int)Const.EventInfo.ON) return;
+        if (ApplicationController.eventInfo[Const.Event.SHIKAKE26] == Const.EventInfo.ON) return;
 
         GameObject.FindWithTag("AudioMixerController").SendMessage("PlayButtonTapSound");
 
@@ -78,9 +78,9 @@ public class Screen830 : MonoBehaviour
 
     public void OnOKButton()
     {
-        if (ApplicationController.eventInfo[(int)Const.Event.SHIKAKE26] == (int)Const.EventInfo.ON) return;
+        if (ApplicationController.eventInfo[Const.Event.SHIKAKE26] == Const.EventInfo.ON) return;
 
-        if (ApplicationController.eventInfo[(int)Const.Event.SHIKAKE24] == (int)Const.EventInfo.OFF)
+        if (ApplicationController.eventInfo[Const.Event.SHIKAKE24] == Const.EventInfo.OFF)
         {
             GameObject.FindWithTag("AudioMixerController").SendMessage("PlayLockKeySound");
 
@@ -98,13 +98,13 @@ public class Screen830 : MonoBehaviour
                 && (ApplicationController.kusuriCount[7] == 3))
             {
                 m_LockImageObj.SendMessage("UnlockKey");
-                ApplicationController.eventInfo[(int)Const.Event.SHIKAKE26] = (int)Const.EventInfo.ON;
+                ApplicationController.eventInfo[Const.Event.SHIKAKE26] = Const.EventInfo.ON;
                 GameObject.FindWithTag("GameController").SendMessage("SaveEventInfo");
                 m_Image830aObj.SetActive(false);
                 m_Image830bObj.SetActive(false);
                 m_KusuriButtonObj.SetActive(false);
                 m_KusuriTextObj.SetActive(false);
-                GameObject.FindWithTag("GameController").SendMessage("GetItem", (int)Const.Item.AYASHI_KUSURI);
+                GameObject.FindWithTag("GameController").SendMessage("GetItem", Const.Item.AYASHI_KUSURI);
             }
             else
             {

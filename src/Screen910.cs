@@ -22,7 +22,7 @@ public class Screen910 : MonoBehaviour
 
         m_BackButtonObj.SetActive(true);
 
-        if (ApplicationController.itemInfo[(int)Const.Item.CHEESE2] == (int)Const.ItemInfo.PUT_ITEM)
+        if (ApplicationController.itemInfo[Const.Item.CHEESE2] == Const.ItemInfo.PUT_ITEM)
         {
             m_CheeseObj.SetActive(true);
         }
@@ -38,15 +38,15 @@ public class Screen910 : MonoBehaviour
 
     public void OnSaraButton()
     {
-        if (ApplicationController.itemInfo[(int)Const.Item.CHEESE2] != (int)Const.ItemInfo.SELECT_ITEM) return;
+        if (ApplicationController.itemInfo[Const.Item.CHEESE2] != Const.ItemInfo.SELECT_ITEM) return;
 
-        GameObject.FindWithTag("GameController").SendMessage("PutItem", (int)Const.Item.CHEESE2);
+        GameObject.FindWithTag("GameController").SendMessage("PutItem", Const.Item.CHEESE2);
         m_CheeseObj.SetActive(true);
     }
 
     public void OnDoorButton()
     {
-        if (ApplicationController.eventInfo[(int)Const.Event.SHIKAKE18] == (int)Const.EventInfo.ON) return;
+        if (ApplicationController.eventInfo[Const.Event.SHIKAKE18] == Const.EventInfo.ON) return;
         GameObject.FindWithTag("AudioMixerController").SendMessage("PlayKnockDoorSound");
         m_KnockCount++;
         DispKnockImage();

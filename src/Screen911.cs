@@ -20,7 +20,7 @@ public class Screen911 : MonoBehaviour
     {
         GameObject.FindWithTag("UIController").SendMessage("UnDispMenuButton");
 
-        if (ApplicationController.itemInfo[(int)Const.Item.CHEESE2] == (int)Const.ItemInfo.PUT_ITEM)
+        if (ApplicationController.itemInfo[Const.Item.CHEESE2] == Const.ItemInfo.PUT_ITEM)
         {
             m_CheeseObj.SetActive(true);
         }
@@ -41,7 +41,7 @@ public class Screen911 : MonoBehaviour
         {
             m_OnSaraWoMiru = false;
 
-            if (ApplicationController.itemInfo[(int)Const.Item.CHEESE2] == (int)Const.ItemInfo.PUT_ITEM)
+            if (ApplicationController.itemInfo[Const.Item.CHEESE2] == Const.ItemInfo.PUT_ITEM)
             {
                 SaraMadeAruku();
             }
