@@ -60,7 +60,7 @@ namespace Example
 				switch (words[0])
 				{
 					case "tap": Tap(words[1], words[2], words.Length > 3 ? words[3] : null); Play(1f); break;
-					case "set": Set(words[1], words[2], line.Trim().Split(' ', 4, StringSplitOptions.RemoveEmptyEntries)[3]); break;
+					case "set": Set(words[1], words[2], words[3]); break;
 					case "add": Add(words[1], words[2]); break;
 					case "wait": Play(float.Parse(words[1], CultureInfo.InvariantCulture)); break;
 					case "mouse": Input.Feed(words[1] == "down"); Play(Engine.FrameTime); break;

@@ -12,8 +12,7 @@ public class DebugLoadButton : MonoBehaviour
             string saveString = PlayerPrefs.GetString(stringKey);
             for (int i = 0; i < ApplicationController.saveEventInfo.Length; i++)
             {
-                int val = int.Parse(saveString.Substring(i, 1));
-                ApplicationController.eventInfo[i] = val;
+                ApplicationController.eventInfo[i] = int.Parse(saveString.Substring(i, 1));
             }
         }
         else
@@ -31,8 +30,7 @@ public class DebugLoadButton : MonoBehaviour
             string saveString = PlayerPrefs.GetString(stringKey);
             for (int i = 0; i < ApplicationController.saveItemInfo.Length; i++)
             {
-                int val = int.Parse(saveString.Substring(i, 1));
-                ApplicationController.itemInfo[i] = val;
+                ApplicationController.itemInfo[i] = int.Parse(saveString.Substring(i, 1));
             }
         }
         else

@@ -7,8 +7,7 @@ public class DebugSaveButton : MonoBehaviour
         GameObject.FindWithTag("AudioMixerController").SendMessage("PlaySystemButtonTapSound");
 
         // 発生しているEvent情報を保存します。
-        string saveData = "";
-        saveData = ApplicationController.eventInfo[0].ToString();
+        string saveData = ApplicationController.eventInfo[0].ToString();
         for (int i = 1; i < ApplicationController.eventInfo.Length; i++)
         {
             saveData += ApplicationController.eventInfo[i].ToString();
@@ -17,8 +16,7 @@ public class DebugSaveButton : MonoBehaviour
         PlayerPrefs.SetString(stringKey, saveData);
 
         // 取出しているItem情報を保存します。
-        string saveItemString = "";
-        saveItemString = ApplicationController.itemInfo[0].ToString();
+        string saveItemString = ApplicationController.itemInfo[0].ToString();
         for (int i = 1; i < ApplicationController.itemInfo.Length; i++)
         {
             saveItemString += ApplicationController.itemInfo[i].ToString();

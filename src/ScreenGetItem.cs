@@ -19,14 +19,12 @@ public class ScreenGetItem : MonoBehaviour {
 		if(ApplicationController.itemInfo [ m_ItemNo ] == Const.ItemInfo.NO_ITEM ){
 		
 			//アイテムの写真を拡大表示する
-			Texture2D _texture2d = Resources.Load (m_BeforeImage) as Texture2D;
-			m_ScreenImage.texture = _texture2d;
+			m_ScreenImage.texture = Resources.Load (m_BeforeImage) as Texture2D;
 	
 		}else{
 
 			//アイテムの写真を拡大表示する
-			Texture2D _texture2d = Resources.Load (m_AfterImage) as Texture2D;
-			m_ScreenImage.texture = _texture2d;
+			m_ScreenImage.texture = Resources.Load (m_AfterImage) as Texture2D;
 
 		}
 	}
@@ -43,8 +41,7 @@ public class ScreenGetItem : MonoBehaviour {
 			GameObject.FindWithTag("GameController").SendMessage("GetItem", m_ItemNo);
 
 			//取得した旨を表示する	
-			Texture2D _texture2d = Resources.Load (m_AfterImage) as Texture2D;
-			m_ScreenImage.texture = _texture2d;
+			m_ScreenImage.texture = Resources.Load (m_AfterImage) as Texture2D;
 		}
 	}
 }

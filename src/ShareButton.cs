@@ -16,8 +16,7 @@ public class ShareButton : MonoBehaviour
     void OnEnable()
     {
         m_ShareButtonImage.sprite = m_GoogleShareImage;
-        var texture = Resources.Load("Share/shareImage") as Texture2D;
-        m_ShareImage = texture;
+        m_ShareImage = Resources.Load("Share/shareImage") as Texture2D;
     }
 
     public void OnShareButton()
