@@ -47,16 +47,16 @@ public class Screen262 : MonoBehaviour {
 			m_PuzzleStatus [i] = int.Parse (ApplicationController.dengenPuzzle.Substring( i, 1 )); 
 		}
 
-		m_Image262aImage.sprite = m_ImageCode2Sprite [m_PuzzleStatus [0]];
-		m_Image262bImage.sprite = m_ImageCode2Sprite [m_PuzzleStatus [1]];
-		m_Image262cImage.sprite = m_ImageCode4Sprite [m_PuzzleStatus [2]];
-		m_Image262dImage.sprite = m_ImageCode4Sprite [m_PuzzleStatus [3]];
-		m_Image262eImage.sprite = m_ImageCode4Sprite [m_PuzzleStatus [4]];
-		m_Image262fImage.sprite = m_ImageCode4Sprite [m_PuzzleStatus [5]];
-		m_Image262gImage.sprite = m_ImageCode2Sprite [m_PuzzleStatus [6]];
-		m_Image262hImage.sprite = m_ImageCode2Sprite [m_PuzzleStatus [7]];
-		m_Image262iImage.sprite = m_ImageCode4Sprite [m_PuzzleStatus [8]];
-		m_Image262jImage.sprite = m_ImageCode4Sprite [m_PuzzleStatus [9]];
+		m_Image262aImage.sprite = m_ImageCode2Sprite [m_PuzzleStatus [CONST_INDEX_a]];
+		m_Image262bImage.sprite = m_ImageCode2Sprite [m_PuzzleStatus [CONST_INDEX_b]];
+		m_Image262cImage.sprite = m_ImageCode4Sprite [m_PuzzleStatus [CONST_INDEX_c]];
+		m_Image262dImage.sprite = m_ImageCode4Sprite [m_PuzzleStatus [CONST_INDEX_d]];
+		m_Image262eImage.sprite = m_ImageCode4Sprite [m_PuzzleStatus [CONST_INDEX_e]];
+		m_Image262fImage.sprite = m_ImageCode4Sprite [m_PuzzleStatus [CONST_INDEX_f]];
+		m_Image262gImage.sprite = m_ImageCode2Sprite [m_PuzzleStatus [CONST_INDEX_g]];
+		m_Image262hImage.sprite = m_ImageCode2Sprite [m_PuzzleStatus [CONST_INDEX_h]];
+		m_Image262iImage.sprite = m_ImageCode4Sprite [m_PuzzleStatus [CONST_INDEX_i]];
+		m_Image262jImage.sprite = m_ImageCode4Sprite [m_PuzzleStatus [CONST_INDEX_j]];
 		m_Image262kImage.sprite = m_ImageCode2Sprite [m_PuzzleStatus [CONST_INDEX_k]];
 		m_Image262lImage.sprite = m_ImageCode4Sprite [m_PuzzleStatus [CONST_INDEX_l]];
 		m_Image262mImage.sprite = m_ImageCode2Sprite [m_PuzzleStatus [CONST_INDEX_m]];

@@ -139,7 +139,7 @@ public class Screen940old : MonoBehaviour {
 		  	m_OshitaJunban[4] == 7 &&
 		   	m_OshitaJunban[5] == 8 &&
 		    m_OshitaJunban[6] == 9 &&
-		    m_OshitaJunban[7] == LINE3to9Idx &&
+		    m_OshitaJunban[7] == 10 &&
 		    m_OshitaJunban[8] == 4 &&
 		    m_OshitaJunban[9] == 5 ){
 			
