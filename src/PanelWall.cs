@@ -91,16 +91,16 @@ public class PanelWall : MonoBehaviour {
     }
 
     //ボタンスクリプトから呼ばれる
-    void OnScreenButton(int _buttonNo){
+    void OnScreenButton(int _screenNo){
         ClearScreen();
 
         ApplicationController.beforeScreenNo = ApplicationController.nowScreenNo;
-        ApplicationController.nowScreenNo = _buttonNo;
+        ApplicationController.nowScreenNo = _screenNo;
 
-        if(_buttonNo < 500){
-            DispScreen1to4(_buttonNo);            
+        if(_screenNo < 500){
+            DispScreen1to4(_screenNo);            
         }else{
-            DispScreen5to9(_buttonNo);            
+            DispScreen5to9(_screenNo);            
         }
     }
 
@@ -111,36 +111,36 @@ public class PanelWall : MonoBehaviour {
         }
     }
 
-    void DispScreen1to4(int _buttonNo){
-        if(_buttonNo <= 199){
-            DispScreen100(_buttonNo);
-        }else if(_buttonNo <= 299){
-            DispScreen200(_buttonNo);
-        }else if(_buttonNo <= 399){
-            DispScreen300(_buttonNo);
+    void DispScreen1to4(int _screenNo){
+        if(_screenNo <= 199){
+            DispScreen100(_screenNo);
+        }else if(_screenNo <= 299){
+            DispScreen200(_screenNo);
+        }else if(_screenNo <= 399){
+            DispScreen300(_screenNo);
         }else{
-            DispScreen400(_buttonNo);
+            DispScreen400(_screenNo);
         }
     }
 
-    void DispScreen5to9(int _buttonNo){
-        if(_buttonNo <= 599){
-            DispScreen500(_buttonNo);
-        }else if(_buttonNo <= 699){
-            DispScreen600(_buttonNo);
-        }else if(_buttonNo <= 799){
-            DispScreen700(_buttonNo);
-        }else if(_buttonNo <= 899){
-            DispScreen800(_buttonNo);
+    void DispScreen5to9(int _screenNo){
+        if(_screenNo <= 599){
+            DispScreen500(_screenNo);
+        }else if(_screenNo <= 699){
+            DispScreen600(_screenNo);
+        }else if(_screenNo <= 799){
+            DispScreen700(_screenNo);
+        }else if(_screenNo <= 899){
+            DispScreen800(_screenNo);
         }else{
-            DispScreen900(_buttonNo);
+            DispScreen900(_screenNo);
         }
     }
 
-    void DispScreen100(int _buttonNo){
+    void DispScreen100(int _screenNo){
         GameObject ins;
 
-        switch (_buttonNo){
+        switch (_screenNo){
             case 100:
                 ins = Instantiate(m_Screen100Prefab);
                 ins.transform.SetParent(m_PanelWallCanvasParent, false);
@@ -238,10 +238,10 @@ public class PanelWall : MonoBehaviour {
                 break;
         }
     }
-    void DispScreen200(int _buttonNo){
+    void DispScreen200(int _screenNo){
         GameObject ins;
 
-        switch (_buttonNo){
+        switch (_screenNo){
             case 200:
                 ins = Instantiate(m_Screen200Prefab);
                 ins.transform.SetParent(m_PanelWallCanvasParent, false);
@@ -305,10 +305,10 @@ public class PanelWall : MonoBehaviour {
                 break;
         }
     }
-    void DispScreen300(int _buttonNo){
+    void DispScreen300(int _screenNo){
         GameObject ins;
 
-        switch (_buttonNo){
+        switch (_screenNo){
             case 300:
                 ins = Instantiate(m_Screen300Prefab);
                 ins.transform.SetParent(m_PanelWallCanvasParent, false);
@@ -332,10 +332,10 @@ public class PanelWall : MonoBehaviour {
         }
     }
 
-    void DispScreen400(int _buttonNo){
+    void DispScreen400(int _screenNo){
         GameObject ins;
 
-        switch (_buttonNo){
+        switch (_screenNo){
             case 400:
                 ins = Instantiate(m_Screen400Prefab);
                 ins.transform.SetParent(m_PanelWallCanvasParent, false);
@@ -407,10 +407,10 @@ public class PanelWall : MonoBehaviour {
         }
     }
 
-    void DispScreen500(int _buttonNo){
+    void DispScreen500(int _screenNo){
         GameObject ins;
 
-        switch (_buttonNo){
+        switch (_screenNo){
             case 500:
                 ins = Instantiate(m_Screen500Prefab);
                 ins.transform.SetParent(m_PanelWallCanvasParent, false);
@@ -463,9 +463,9 @@ public class PanelWall : MonoBehaviour {
         }
     }
 
-    void DispScreen600(int _buttonNo){
+    void DispScreen600(int _screenNo){
         GameObject ins;
-        switch (_buttonNo){
+        switch (_screenNo){
             case 600:
                 ins = Instantiate(m_Screen600Prefab);
                 ins.transform.SetParent(m_PanelWallCanvasParent, false);
@@ -495,10 +495,10 @@ public class PanelWall : MonoBehaviour {
                 break;
         }
     }
-    void DispScreen700(int _buttonNo){
+    void DispScreen700(int _screenNo){
         GameObject ins;
 
-        switch (_buttonNo){
+        switch (_screenNo){
             case 700:
                 ins = Instantiate(m_Screen700Prefab);
                 ins.transform.SetParent(m_PanelWallCanvasParent, false);
@@ -554,9 +554,9 @@ public class PanelWall : MonoBehaviour {
                 break;
         }
     }
-    void DispScreen800(int _buttonNo){
+    void DispScreen800(int _screenNo){
         GameObject ins;
-        switch (_buttonNo){
+        switch (_screenNo){
             case 800:
                 ins = Instantiate(m_Screen800Prefab);
                 ins.transform.SetParent(m_PanelWallCanvasParent, false);
@@ -594,9 +594,9 @@ public class PanelWall : MonoBehaviour {
         }
     }
 
-    void DispScreen900(int _buttonNo){
+    void DispScreen900(int _screenNo){
         GameObject ins;
-        switch (_buttonNo){
+        switch (_screenNo){
             case 900:
                 ins = Instantiate(m_Screen900Prefab);
                 ins.transform.SetParent(m_PanelWallCanvasParent, false);
