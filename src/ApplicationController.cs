@@ -50,11 +50,11 @@ public class ApplicationController : MonoBehaviour
 	public static string shikake24Pass;			// 文字レバー状態
 	public static int hintNo;					// ヒント画面番号
 
-	// 初回起動時やデータリセット後ゲーム起動時などにPlayerPreferenceがないデータを初期なしにする
+	// 初回起動時やデータリセット後ゲーム起動時などにPlayerPrefsがないデータを初期なしにする
 	void Start ()
 	{
 		// Turned off so only one touch at a time reaches the game.
-		Input.multiTouchEnabled = false;;
+		Input.multiTouchEnabled = false;
 
 		SetAspect ();
 
@@ -92,10 +92,10 @@ public class ApplicationController : MonoBehaviour
 
 	void SetAspect ()
 	{
-		GetAspect Ga = new GetAspect ();
+		GetAspect getAspect = new GetAspect ();
 		// The 3:4 flag comes from CheckAspect34 and is read by other scripts such as AnswerBoard
 		// to adjust layouts.
-		onAspect34 = Ga.CheckAspect34 ();
+		onAspect34 = getAspect.CheckAspect34 ();
 	}
 
 	/// <summary>

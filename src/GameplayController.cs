@@ -100,7 +100,7 @@ public class GameplayController : MonoBehaviour
     }
 
     /// <summary> GetItemImage
-    /// TBLNoからスプライトを返す関数
+    /// アイテムNoからスプライトを返す関数
     /// </summary>
     public Sprite GetItemImage(int _itemNo)
     {

@@ -40,9 +40,9 @@ public class HintBoard : MonoBehaviour
 
         //　UserEvent
         string _userEventName = "Hint";
-        Dictionary<string, object> _UID = new Dictionary<string, object>();
-        _UID.Add("HintNo", m_HintNo);
-        Analytics.CustomEvent(_userEventName, _UID);
+        Dictionary<string, object> _parameters = new Dictionary<string, object>();
+        _parameters.Add("HintNo", m_HintNo);
+        Analytics.CustomEvent(_userEventName, _parameters);
 
         //　ヒントプレハブを生成
         GameObject _hintObj = Instantiate(m_HintPrefab[m_HintNo]);

@@ -19,12 +19,12 @@ public class ScreenRightButton : MonoBehaviour
 
     void HideButton()
     {
-        Image leftImage = transform.Find("Image").GetComponent<Image>();
-        leftImage.enabled = false;
+        Image rightImage = transform.Find("Image").GetComponent<Image>();
+        rightImage.enabled = false;
     }
     void UnHideButton()
     {
-        Image leftImage = transform.Find("Image").GetComponent<Image>();
-        leftImage.enabled = true;
+        Image rightImage = transform.Find("Image").GetComponent<Image>();
+        rightImage.enabled = true;
     }
 }

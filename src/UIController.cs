@@ -217,27 +217,27 @@ public class UIController : MonoBehaviour
         
         // FindWithTag runs before Instantiate, so it can only return an older board, never the one
         // created below.
-        GameObject zoomItemBoard = GameObject.FindWithTag("ZoomItemBoard");
+        GameObject oldZoomItemBoard = GameObject.FindWithTag("ZoomItemBoard");
 
-        if(zoomItemBoard != null){
-            Destroy(zoomItemBoard);
+        if(oldZoomItemBoard != null){
+            Destroy(oldZoomItemBoard);
         }
         
         
         // Instantiate has already run the new board's Awake, but not its Start, so DispItem below
         // sets the sprite before Start hides the menu buttons.
-        GameObject zoomItemBoard2 = (GameObject)Instantiate (m_ZoomItemBoardPrefab);
-		zoomItemBoard2.transform.SetParent(canvasParent, false);
-        zoomItemBoard2.transform.localPosition = new Vector3 (0, 50.0f, 0);
+        GameObject zoomItemBoard = (GameObject)Instantiate (m_ZoomItemBoardPrefab);
+		zoomItemBoard.transform.SetParent(canvasParent, false);
+        zoomItemBoard.transform.localPosition = new Vector3 (0, 50.0f, 0);
 
         // Example: on a 3:4 screen the board is first placed at y = 50 and then moved to y = 40.
         // Otherwise it stays at y = 50.
         if(ApplicationController.onAspect34){
-            zoomItemBoard2.transform.localPosition = new Vector3 (0.0f, 40.0f, 0.0f);
+            zoomItemBoard.transform.localPosition = new Vector3 (0.0f, 40.0f, 0.0f);
         }
 
         // 拡大アイテムのセット
-        zoomItemBoard2.SendMessage("DispItem", _info);
+        zoomItemBoard.SendMessage("DispItem", _info);
     }
     
     
@@ -258,12 +258,12 @@ public class UIController : MonoBehaviour
     
     
     void DispZoomBookBoard(){
-        GameObject zoomMemoBoard = (GameObject)Instantiate (m_ZoomBookBoardPrefab);
-		zoomMemoBoard.transform.SetParent(canvasParent, false);
-        zoomMemoBoard.transform.localPosition = new Vector3 (0, 50.0f, 0);
+        GameObject zoomBookBoard = (GameObject)Instantiate (m_ZoomBookBoardPrefab);
+		zoomBookBoard.transform.SetParent(canvasParent, false);
+        zoomBookBoard.transform.localPosition = new Vector3 (0, 50.0f, 0);
 
         if(ApplicationController.onAspect34){
-            zoomMemoBoard.transform.localPosition = new Vector3 (0.0f, 40.0f, 0.0f);
+            zoomBookBoard.transform.localPosition = new Vector3 (0.0f, 40.0f, 0.0f);
         }
     }
 
