@@ -85,9 +85,9 @@ namespace Example
 				else if (float.TryParse(arg, NumberStyles.Float, CultureInfo.InvariantCulture, out float f)) value = f;
 				else if (FindAny(arg) is GameObject argObj)
 				{
-					var param = target.GetComponents<MonoBehaviour>().Select(b => b.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic))
+					var paramType = target.GetComponents<MonoBehaviour>().Select(b => b.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic))
 						.FirstOrDefault(m => m != null && m.GetParameters().Length == 1)?.GetParameters()[0].ParameterType;
-					value = param == null || param == typeof(GameObject) ? argObj : argObj.GetComponent(param);
+					value = paramType == null || paramType == typeof(GameObject) ? argObj : argObj.GetComponent(paramType);
 				}
 				else value = arg;
 			}
@@ -185,7 +185,7 @@ namespace Example
 			foreach (Transform screen in wall.m_PanelWallCanvasParent) sb.Append(" (").Append(Path(screen)).Append(')');
 			sb.AppendLine();
 			if (shown == "title")
-				sb.AppendLine("title buttons: " + string.Join(" ", ui.m_TitleButtonObj.GetComponentsInChildren().Where(o => o.activeSelf && o.name.EndsWith("Button")).Select(o => o.name)));
+				sb.AppendLine("title buttons: " + string.Join(" ", ui.m_TitleButtonObj.Children().Where(o => o.activeSelf && o.name.EndsWith("Button")).Select(o => o.name)));
 			foreach (Transform board in ui.canvasParent)
 				sb.AppendLine("board: " + Path(board));
 			sb.AppendLine("events: " + string.Concat(ApplicationController.eventInfo));
@@ -218,7 +218,7 @@ namespace Example
 		public static T GetComponentInChildren<T>(this GameObject go) =>
 			go.GetComponent<T>() ?? go.transform.Cast<Transform>().Select(t => t.gameObject.GetComponentInChildren<T>()).FirstOrDefault(c => c != null);
 
-		public static GameObject[] GetComponentsInChildren(this GameObject go) =>
+		public static GameObject[] Children(this GameObject go) =>
 			go.transform.Cast<Transform>().Select(t => t.gameObject).ToArray();
 	}
 }
