@@ -1,8 +1,8 @@
 /*
  * Stand-in for the Adfurikun ad SDK (an ad service, not rebuilt). Asked to play, a movie utility
  * reports to its source object by SendMessage: START, then FINISH and CLOSE half a second later,
- * or PLAY_FAIL at once when m_NoAdAvailable says that no ad is to be had. The banner keeps its
- * shown state. Everything is written to the host's output.
+ * or PLAY_FAIL at once when m_NoAdAvailable says that no ad is to be had. Everything is written
+ * to the host's output.
  */
 using System.Collections;
 using UnityEngine;

@@ -1,6 +1,6 @@
 /*
  * Stand-in for the banner ads of the Google Mobile Ads and Adfurikun SDKs (ad services, not
- * rebuilt). Each banner keeps its state (IsLoaded, isShown) and writes what it does to the host's
+ * rebuilt). Each banner keeps its shown state and writes what it does to the host's
  * output. The AdMob banner's position is the AdPosition enum that src/GoogleMobileAds declares;
  * this project cannot see that type, so it is taken as an Enum and written by its name.
  */
@@ -29,8 +29,6 @@ namespace GoogleMobileAds.Api
 		readonly AdSize m_Size;
 		readonly Enum m_Position;
 
-		public bool IsLoaded { get; private set; }
-
 		public BannerView(string adUnitId, AdSize size, Enum position)
 		{
 			m_AdUnitId = adUnitId;
@@ -40,13 +38,11 @@ namespace GoogleMobileAds.Api
 
 		public void LoadAd(AdRequest request)
 		{
-			IsLoaded = true;
 			Engine.Log.Add("ad: BannerView load " + m_AdUnitId + " " + m_Size.Width + "x" + m_Size.Height + " " + m_Position);
 		}
 
 		public void Destroy()
 		{
-			IsLoaded = false;
 			Engine.Log.Add("ad: BannerView destroyed");
 		}
 	}

@@ -60,7 +60,7 @@ namespace UnityEngine
 
 	public class ParticleSystem : Component
 	{
-		public MinMaxGradient startColor;
+		internal MinMaxGradient m_StartColor;
 		public MainModule main => new MainModule { m_System = this };
 
 		public struct MinMaxGradient
@@ -72,7 +72,7 @@ namespace UnityEngine
 		public struct MainModule
 		{
 			internal ParticleSystem m_System;
-			public MinMaxGradient startColor { get => m_System.startColor; set => m_System.startColor = value; }
+			public MinMaxGradient startColor { get => m_System.m_StartColor; set => m_System.m_StartColor = value; }
 		}
 	}
 }
@@ -88,7 +88,6 @@ namespace UnityEngine.UI
 	public class RawImage : Behaviour
 	{
 		public Texture2D texture;
-		public Color color = Color.white;
 	}
 
 	public class Text : Behaviour
@@ -106,18 +105,14 @@ namespace UnityEngine.Audio
 {
 	public class AudioMixer : Object
 	{
-		public readonly Dictionary<string, float> m_Values = new Dictionary<string, float>();
-
 		public bool SetFloat(string name, float value)
 		{
-			m_Values[name] = value;
 			Engine.Log.Add($"mixer: {name} = {value:0.##}");
 			return true;
 		}
 
 		public bool ClearFloat(string name)
 		{
-			m_Values.Remove(name);
 			Engine.Log.Add($"mixer: {name} cleared");
 			return true;
 		}

@@ -1,7 +1,7 @@
 /*
  * Stand-in for the Unity engine (a host program, not rebuilt): the scene objects, their
  * components and the lifecycle calls that the game's scripts rely on. Written from the callers in
- * src/ and the engine's documented behaviour; members that src/ does not call are left out.
+ * src/ and the engine's documented behaviour; members that neither src/ nor the host in example/ calls are left out.
  */
 using System;
 using System.Collections;
@@ -31,7 +31,6 @@ namespace UnityEngine
 		}
 
 		public static bool operator !=(Object a, Object b) => !(a == b);
-		public static implicit operator bool(Object o) => o != null;
 		public override bool Equals(object other) => other is Object o ? this == o : other is null && m_Destroyed;
 		public override int GetHashCode() => base.GetHashCode();
 		public override string ToString() => name;

@@ -1,7 +1,7 @@
 /*
  * Stand-in for the Unity engine's value types and static services (a host program, not rebuilt):
  * vectors, rotations and colours that compute for real, Mathf, Random, Time, Input, Screen,
- * Application, Debug and PlayerPrefs. Only the members that src/ calls.
+ * Application, Debug and PlayerPrefs. Only the members that src/ or the host in example/ calls.
  */
 using System;
 using System.Collections.Generic;
@@ -76,9 +76,6 @@ namespace UnityEngine
 	{
 		public byte r, g, b, a;
 		public Color32(byte r, byte g, byte b, byte a) { this.r = r; this.g = g; this.b = b; this.a = a; }
-		public static implicit operator Color32(Color c) => new Color32(
-			(byte)Math.Round(Math.Clamp(c.r, 0, 1) * 255), (byte)Math.Round(Math.Clamp(c.g, 0, 1) * 255),
-			(byte)Math.Round(Math.Clamp(c.b, 0, 1) * 255), (byte)Math.Round(Math.Clamp(c.a, 0, 1) * 255));
 	}
 
 	public static class Mathf
