@@ -1,4 +1,4 @@
-// Job 21: the clear screen, its title button (after an interstitial movie in the release build) and sharing.
+// The clear screen, its title button (after an interstitial movie in the release build) and sharing.
 using Example;
 using UnityEngine;
 using Xunit;

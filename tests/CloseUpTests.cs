@@ -1,4 +1,4 @@
-// Job 18: the mouse behind the doors of screens 112 and 910, the automatic doors, and the close-up boards.
+// The mouse behind the doors of screens 112 and 910, the automatic doors, and the close-up boards.
 using Example;
 using UnityEngine;
 using Xunit;

@@ -1,4 +1,4 @@
-// Job 19: hints and answers, paid for by rewarded movies in the release build.
+// Hints and answers, paid for by rewarded movies in the release build.
 using Example;
 using UnityEngine;
 using Xunit;

@@ -1,4 +1,4 @@
-// Jobs 10 and 11: taking items into the item frame and using them from it.
+// Taking items into the item frame and using them from it.
 using Example;
 using UnityEngine;
 using UnityEngine.UI;
@@ -27,7 +27,7 @@ public class ItemTests : GameTest
 		return Do("tap " + Wall + "Screen" + screen + "(Clone)/GetItem" + item + " OnGetItemButton");
 	}
 
-	// ---- Job 10: taking items ----
+	// ---- Taking items ----
 
 	[Fact]
 	public void TakingTheKeyOnScreen115PutsItInSlot1()
@@ -90,7 +90,7 @@ public class ItemTests : GameTest
 		Assert.False(Host.FindAny(Wall + "Screen120(Clone)/Valve").activeSelf);
 	}
 
-	// ---- Job 11: using items ----
+	// ---- Using items ----
 
 	[Fact]
 	public void TappingSlot1SelectsTheKeyAgainZoomsItAndClosingGivesItBackWithNothingSelected()

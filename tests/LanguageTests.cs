@@ -1,4 +1,4 @@
-// Job 5: the language board, the localized texts and the Arabic image swaps.
+// The language board, the localized texts and the Arabic image swaps.
 using System;
 using Example;
 using UnityEngine.UI;

@@ -1,4 +1,4 @@
-// Jobs 12 and 13: the number locks (412, 263) and the slider, dial, letter and order locks (432, 935, 936, 940).
+// The number locks (412, 263) and the slider, dial, letter and order locks (432, 935, 936, 940).
 using System.Linq;
 using Example;
 using UnityEngine;
@@ -35,7 +35,7 @@ public class LockTests : GameTest
 		Do("tap Canvas/TitleButton/StartButton OnStartButton", "wait 3");
 	}
 
-	// ---- Job 12: number locks ----
+	// ---- Number locks ----
 
 	[Fact]
 	public void Screen412Code683OpensShikake6AfterShikake4And5()
@@ -115,7 +115,7 @@ public class LockTests : GameTest
 		Assert.Equal("2", Text(263, "m_ButtonText0"));
 	}
 
-	// ---- Job 13: slider, dial, letter and order locks ----
+	// ---- Slider, dial, letter and order locks ----
 
 	[Fact]
 	public void Screen432Sliders4132OpenShikake28AfterShikake27()

@@ -1,4 +1,4 @@
-// Job 9: moving between screens, the redirects, the events recorded on sight, and the move buttons
+// Moving between screens, the redirects, the events recorded on sight, and the move buttons
 // that close-up boards hide.
 using Example;
 using UnityEngine;

@@ -1,4 +1,4 @@
-// Job 14: the PC board on Screen610 (ShikakePCBoard) and the monitor close-ups (MonitorBoard).
+// The PC board on Screen610 (ShikakePCBoard) and the monitor close-ups (MonitorBoard).
 using System.Linq;
 using Example;
 using UnityEngine;

@@ -1,4 +1,4 @@
-// Job 17: the eight potion bottles on screen 830.
+// The eight potion bottles on screen 830.
 using System.Linq;
 using Example;
 using UnityEngine;

@@ -1,4 +1,4 @@
-// Job 16: the power grid with the fuse (262), the short circuit (270), the four gas valves with
+// The power grid with the fuse (262), the short circuit (270), the four gas valves with
 // their meters, the door lamps and the automatic door (210).
 using Example;
 using UnityEngine;

@@ -1,4 +1,4 @@
-// The receivers of issue 4: the lock icon, the menu board, the banners around a hint ad and the
+// The message receivers of the lock icon, the menu board, the banners around a hint ad and the
 // review request on the clear screen.
 using Example;
 using UnityEngine;

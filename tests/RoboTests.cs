@@ -1,4 +1,4 @@
-// Job 15: the robots on screen 750 and their colour boards.
+// The robots on screen 750 and their colour boards.
 using Example;
 using UnityEngine;
 using Xunit;

@@ -1,4 +1,4 @@
-// Jobs 1 to 3: launch, new game and continue.
+// Launch, new game and continue.
 using Example;
 using UnityEngine;
 using Xunit;

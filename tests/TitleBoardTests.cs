@@ -1,4 +1,4 @@
-// Jobs 4, 6, 7, 8 and 23: how to play, sound, menu, external links, sound effects and music.
+// How to play, sound, menu, external links, sound effects and music.
 using System.Collections.Generic;
 using System.Linq;
 using Example;
