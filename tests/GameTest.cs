@@ -36,6 +36,16 @@ public abstract class GameTest : IDisposable
 	protected static string Line(string output, string prefix) =>
 		output.Split('\n').Last(l => l.StartsWith(prefix));
 
+	/// <summary>The events line with only the given events on.</summary>
+	protected static string Events(params int[] on)
+	{
+		var digits = new char[40];
+		for (int i = 0; i < 40; i++) digits[i] = Array.IndexOf(on, i) >= 0 ? '1' : '0';
+		return "events: " + new string(digits) + "\n";
+	}
+
+	protected static bool Active(string path) => Host.FindAny(path).activeSelf;
+
 	public void Dispose()
 	{
 		File.Delete(m_Prefs);

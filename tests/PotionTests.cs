@@ -27,8 +27,6 @@ public class PotionTests : GameTest
 
 	static string Counts() => string.Concat(Enumerable.Range(0, 8).Select(i => Host.FindAny(Screen + "/m_KusuriCountText" + i).GetComponent<Text>().text));
 
-	static bool Active(string path) => Host.FindAny(path).activeSelf;
-
 	[Fact]
 	public void TheRightCountsAfterSHIKAKE24GiveTheSuspiciousPotion()
 	{

@@ -45,15 +45,6 @@ public class PowerTests : GameTest
 		return angle;
 	}
 
-	static string Events(params int[] on)
-	{
-		var digits = new char[40];
-		for (int i = 0; i < 40; i++) digits[i] = System.Array.IndexOf(on, i) >= 0 ? '1' : '0';
-		return "events: " + new string(digits) + "\n";
-	}
-
-	static bool Active(string path) => Host.FindAny(path).activeSelf;
-
 	static string Sprite(string path) => Host.FindAny(path).GetComponent<UnityEngine.UI.Image>().sprite.name;
 
 	[Fact]

@@ -16,8 +16,6 @@ public class ReceiverTests : GameTest
 		Do("tap Canvas/TitleButton/StartButton OnStartButton", "wait 3");
 	}
 
-	static bool Active(string path) => Host.FindAny(path).activeSelf;
-
 	[Fact]
 	public void ASolvedNumberLockOpensItsIconWithTheKeySound()
 	{

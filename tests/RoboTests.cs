@@ -25,15 +25,6 @@ public class RoboTests : GameTest
 		return Do("tap " + board + " OnOKButton");
 	}
 
-	static string Events(params int[] on)
-	{
-		var digits = new char[40];
-		for (int i = 0; i < 40; i++) digits[i] = System.Array.IndexOf(on, i) >= 0 ? '1' : '0';
-		return "events: " + new string(digits) + "\n";
-	}
-
-	static bool Active(string path) => Host.FindAny(path).activeSelf;
-
 	[Fact]
 	public void TheRightColoursDestroyRobotAThenRobotBAndShowTheDoorButton()
 	{
