@@ -1,7 +1,8 @@
 /*
  * Stand-in for the Unity engine (a host program, not rebuilt): the scene objects, their
  * components and the lifecycle calls that the game's scripts rely on. Written from the callers in
- * src/ and the engine's documented behaviour; members that neither src/ nor the host in example/ calls are left out.
+ * src/ and the engine's documented behaviour; members that neither src/ nor the host in example/
+ * calls are left out.
  */
 using System;
 using System.Collections;
